@@ -71,7 +71,6 @@ public class Boy : MonoBehaviour
             }
 
         }
-        // When nothing is hit, the prompt keeps its last state rather than hiding.
         if (spotted)
         {
             if(hit.transform.GetComponent<Interactiable>() != null)
@@ -88,6 +87,10 @@ public class Boy : MonoBehaviour
             {
                 e.gameObject.SetActive(false);
             }
+        }
+        else
+        {
+            e.gameObject.SetActive(false);
         }
     }
 

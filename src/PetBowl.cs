@@ -14,5 +14,6 @@ public class PetBowl : Interactiable
     public override void Use()
     {
         GetComponent<AudioSource>().Play();
+        mainShit.petFed = true;
     }
 }
