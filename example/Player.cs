@@ -76,13 +76,6 @@ public static class Player
         return t;
     }
 
-    public static T Find<T>() where T : Component
-    {
-        foreach (var o in Engine.objects)
-            if (o.GetComponent<T>() is T found) return found;
-        return null;
-    }
-
     /// <summary>Runs one typed command: input for a frame, or frames with none; then says the state.</summary>
     public static string Command(string line)
     {
@@ -90,7 +83,7 @@ public static class Player
         float seconds = 0;
         switch (words[0])
         {
-            case "go": Find<Menu>()?.Go(); break;
+            case "go": Engine.Find<Menu>()?.Go(); break;
             case "e": Input.key = "e"; break;
             case "click": Input.click = true; break;
             case "wait" when words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds): break;
@@ -116,11 +109,11 @@ public static class Player
 
     static string Status()
     {
-        var overlay = Find<Menu>()?.i ?? Find<Day>()?.i;
+        var overlay = Engine.Find<Menu>()?.i ?? Engine.Find<Day>()?.i;
         var line = $"scene {SceneManager.current} | alpha {overlay?.color.a:0.00} | day {Shit.day} | starved {Shit.daysStarvePet} | bottle {PillBottle.pills} | total pills {Boy.totalPills}";
-        var boy = Find<Boy>();
+        var boy = Engine.Find<Boy>();
         if (boy == null) return line;
-        var chair = Find<Grabbable>();
+        var chair = Engine.Find<Grabbable>();
         var effects = $"{(boy.blur ? " blur" : "")}{(boy.drunk ? " drunk" : "")}{(boy.shake ? " shake" : "")}{(boy.jerk ? " jerk" : "")}";
         return line + $" | current pills {boy.currentPills} | prompt {(boy.e.gameObject.activeSelf ? boy.e.text : "none")}"
             + $" | effects{(effects == "" ? " none" : effects)} | controller {(boy.GetComponent<RigidbodyFirstPersonController>().enabled ? "on" : "off")}"

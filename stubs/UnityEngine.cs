@@ -81,8 +81,7 @@ namespace UnityEngine
         public string name;
         public Transform transform;
         public List<Component> components = new List<Component>();
-        bool active = true;
-        public bool activeSelf => active;
+        public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name)
         {
@@ -91,7 +90,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public void SetActive(bool value) { active = value; }
+        public void SetActive(bool value) { activeSelf = value; }
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
@@ -212,6 +211,7 @@ namespace UnityEngine
     {
         public static List<GameObject> objects = new List<GameObject>();
 
+        /// <summary>The first enabled T on an active object, else null.</summary>
         public static T Find<T>() where T : Behaviour
         {
             foreach (var o in objects)

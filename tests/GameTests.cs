@@ -31,7 +31,7 @@ public class GameTests
     {
         Begin("Menu");
         Play("wait 3");
-        Assert.True(Player.Find<Menu>().i.color.a < .1f);
+        Assert.True(Engine.Find<Menu>().i.color.a < .1f);
         Play("go", "wait 1");
         Assert.Equal("Menu", SceneManager.current);
         Play("wait 2");
@@ -42,7 +42,7 @@ public class GameTests
     public void TitleStaysTwoSecondsThenFadesAndLoadsNextSceneWhateverTheArgument()
     {
         Begin();
-        var title = Player.Find<Day>();
+        var title = Engine.Find<Day>();
         Play("wait 1.9");
         Assert.Equal(1, title.i.color.a);
         Play("wait 1");
@@ -50,14 +50,14 @@ public class GameTests
         title.LoadScene("Menu");
         Engine.Frame();
         Assert.Equal("Day1", SceneManager.current);
-        Assert.NotSame(title, Player.Find<Day>());
+        Assert.NotSame(title, Engine.Find<Day>());
     }
 
     [Fact]
     public void PromptShowsForAnInteractiableOnlyAndHidesOnEmptySpace()
     {
         Begin();
-        var prompt = Player.Find<Boy>().e;
+        var prompt = Engine.Find<Boy>().e;
         Play("look PillBottle");
         Assert.True(prompt.gameObject.activeSelf);
         Assert.Equal("Take a pill", prompt.text);
@@ -99,7 +99,7 @@ public class GameTests
         Begin();
         Play("look PillBottle", "e");
         Assert.Equal(13, PillBottle.pills);
-        Assert.Equal(1, Player.Find<Boy>().currentPills);
+        Assert.Equal(1, Engine.Find<Boy>().currentPills);
         Assert.Equal(1, Boy.totalPills);
         Assert.True(Get<AudioSource>("PillBottle").isPlaying);
         PillBottle.pills = 0;
@@ -117,11 +117,11 @@ public class GameTests
         if (feed) Play("look PetBowl", "e");
         Play("look FinalDoor", "e");
         Assert.Equal(1, Shit.day);
-        var house = Player.Find<Day1>();
+        var house = Engine.Find<Day1>();
         Play("look Keys", "e", "look FinalDoor", "e");
         Assert.Equal(2, Shit.day);
         Assert.Equal(starved, Shit.daysStarvePet);
-        Assert.NotSame(house, Player.Find<Day1>());
+        Assert.NotSame(house, Engine.Find<Day1>());
     }
 
     [Fact]
@@ -129,12 +129,12 @@ public class GameTests
     {
         Begin();
         Play("wait .1");
-        var bowl = Player.Find<PetBowl>();
+        var bowl = Engine.Find<PetBowl>();
         Assert.NotSame(bowl.chewed, bowl.GetComponent<MeshFilter>().mesh);
         Shit.daysStarvePet = 1;
         SceneManager.LoadScene("Day1");
         Play("wait .1");
-        bowl = Player.Find<PetBowl>();
+        bowl = Engine.Find<PetBowl>();
         Assert.Same(bowl.chewed, bowl.GetComponent<MeshFilter>().mesh);
     }
 
@@ -167,7 +167,7 @@ public class GameTests
         Boy.totalPills = pills;
         Shit.day = day;
         Play("wait 0");
-        var boy = Player.Find<Boy>();
+        var boy = Engine.Find<Boy>();
         Assert.Equal((blur, drunk, shake, jerk), (boy.blur, boy.drunk, boy.shake, boy.jerk));
         Assert.Equal(blur, Camera.main.GetComponent<Blur>().enabled);
         Assert.Equal(drunk, Camera.main.GetComponent<Twirl>().enabled);
@@ -177,7 +177,7 @@ public class GameTests
     public void IdleTiltsTheCameraAndLocksTheControllerUntilInput()
     {
         Begin();
-        var controller = Player.Find<RigidbodyFirstPersonController>();
+        var controller = Engine.Find<RigidbodyFirstPersonController>();
         Play("look Thing", "wait .9");
         Assert.True(controller.enabled);
         Play("wait 1");
