@@ -99,11 +99,8 @@ public static class Player
                 break;
             default: return $"unknown command: {line} (go, look [NAME], e, click, wait S)";
         }
-        for (float end = Time.time + seconds; ;)
-        {
-            Engine.Frame();
-            if (Time.time >= end) break;
-        }
+        float end = Time.time + seconds;
+        do Engine.Frame(); while (Time.time < end);
         return Status();
     }
 
