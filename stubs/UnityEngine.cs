@@ -198,8 +198,10 @@ namespace UnityEngine
                 if (sphere == null || !o.activeSelf) continue;
                 Vector3 offset = origin - o.transform.position;
                 float b = Vector3.Dot(offset, direction), c = Vector3.Dot(offset, offset) - sphere.radius * sphere.radius;
+                // c > 0: the ray starts outside; b * b >= c: its line meets the sphere.
+                if (c <= 0 || b * b < c) continue;
                 float enter = -b - MathF.Sqrt(b * b - c);
-                if (c > 0 && enter >= 0 && enter <= hit.distance)
+                if (enter >= 0 && enter <= hit.distance)
                     hit = new RaycastHit { transform = o.transform, distance = enter };
             }
             return hit.transform != null;
