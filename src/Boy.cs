@@ -40,7 +40,7 @@ public class Boy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Debug.DrawLine(Camera.main.transform.position, Camera.main.transform.forward, Color.black, 1);
+        Debug.DrawLine(Camera.main.transform.position, Camera.main.transform.position + Camera.main.transform.forward, Color.black, 1);
         Effects();
 
         //Raycast stuff
